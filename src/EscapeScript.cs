@@ -1,0 +1,66 @@
+using UnityEngine;
+
+public class EscapeScript : MonoBehaviour {
+
+	public GameObject rateUs;
+	public GameObject quitDialog;
+	public Color myColor;
+	public int nextLevel = 1;
+	public bool isBackAllow = true;
+
+	public static bool isRatus = false;
+
+	void OnEnable()
+	{
+		// isRatus is static, so it is reset here to make the first back press open a dialog.
+		isRatus = false;
+	}
+
+	// Use this for initialization
+	void Start () {
+		// 0.5625 is a 9:16 portrait aspect.
+		Camera.main.aspect = 0.5625f;
+		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// The back key is ignored while a dialog or an ad shows, or when back is disabled.
+		if (!AppController.isDialogue && !AppController.isAdShowing && isBackAllow == true && Input.GetKeyUp(KeyCode.Escape))
+		{
+			// A nextLevel of 1 toggles the rate or quit dialog, and any other value loads that
+			// scene.
+			if (nextLevel == 1) {
+				
+				// An unset RateUs reads 0, so the rate dialog is shown until it is set.
+				if (PlayerPrefs.GetInt ("RateUs") == 0) {
+					if (isRatus == false) {
+						if (rateUs) {
+							rateUs.SetActive (true);
+							isRatus = true;
+						}
+					} else {
+						if (rateUs) {
+							rateUs.SetActive (false);
+							isRatus = false;
+						}
+					}
+				} else {
+					if (isRatus == false) {
+						if (quitDialog) {
+							quitDialog.SetActive (true);
+							isRatus = true;
+						}
+					} else {
+						if (quitDialog) {
+							quitDialog.SetActive (false);
+							isRatus = false;
+						}
+					}
+				}
+			} else {
+				Application.LoadLevel (nextLevel);
+			}
+		}
+	}
+}
