@@ -1,5 +1,5 @@
 using UnityEngine;
-using GoogleAnalytics;
+using static GoogleAnalytics;
 
 public class MoreGames : MonoBehaviour {
 

@@ -26,8 +26,8 @@ public class soundHandLer : MonoBehaviour {
 	}
 	public static void playClip(int index, bool isLoop = true){
 		
-		// Plays whatever clip the source already holds; the index argument is not used.
 		if (AppController.isMusic) {
+			source.clip = _sound [index];
 			if (isLoop) {
 				source.loop = true;
 			} else {
