@@ -57,8 +57,7 @@ public class AllTask : MonoBehaviour {
 			nextLevel.SetActive (true);
 			LevelUnlock.setLevelStatus (8);
 		} else if (babybornTasks [0] == true && babybornTasks [1] == true && babybornTasks [2] == true && babybornTasks [3] == true && babybornTasks[4] == true) {
-			// Unlike the other groups, finishing the born tasks unlocks a level without showing
-			// the next-level object.
+			nextLevel.SetActive (true);
 			LevelUnlock.setLevelStatus (6);
 		}
 	}

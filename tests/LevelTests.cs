@@ -41,3 +41,50 @@ public class LevelTests
 		Assert.Empty (Host.Exceptions);
 	}
 }
+
+public class ProgressTests
+{
+	AllTask Tasks (string prefs)
+	{
+		Scene.New (prefs);
+		AllTask all = Scene.Add<AllTask> ("AllTask");
+		all.nextLevel = Scene.Make ("NextLevel");
+		Scene.Load ();
+		Assert.False (all.nextLevel.activeSelf);
+		return all;
+	}
+
+	[Fact]
+	public void FinishedGroupShowsNextLevelAndItsUnlockLastsAcrossRuns ()
+	{
+		string prefs = System.IO.Path.GetTempFileName ();
+		AllTask all = Tasks (prefs);
+		AllTask.mamaCareTask [0] = AllTask.mamaCareTask [1] = AllTask.mamaCareTask [2] = true;
+		Host.Step (Scene.Frame);
+		Assert.False (all.nextLevel.activeSelf);
+		Assert.Equal (0, LevelUnlock.getLevelStatus (2));
+
+		AllTask.mamaCareTask [3] = true;
+		Host.Step (Scene.Frame);
+		Assert.True (all.nextLevel.activeSelf);
+
+		Scene.New (prefs);
+		Assert.Equal (1, LevelUnlock.getLevelStatus (2));
+		Assert.Equal (0, LevelUnlock.getLevelStatus (3));
+	}
+
+	[Fact]
+	public void EachGroupUnlocksItsOwnLevelAndBornGroupShowsNextLevelToo ()
+	{
+		bool[][] groups = { AllTask.checkUpTask, AllTask.babyBathing, AllTask.babySleepingTask, AllTask.babybornTasks };
+		int[] unlocks = { 3, 7, 8, 6 };
+		for (int g = 0; g < groups.Length; g++) {
+			AllTask all = Tasks (null);
+			for (int i = 0; i < groups [g].Length; i++)
+				groups [g] [i] = true;
+			Host.Step (Scene.Frame);
+			Assert.True (all.nextLevel.activeSelf);
+			Assert.Equal (1, LevelUnlock.getLevelStatus (unlocks [g]));
+		}
+	}
+}

@@ -22,6 +22,13 @@ static class Scene
 		AppController.isDialogue = false;
 		AppController.isAdShowing = false;
 		AppController.chartBoostMainMenu = false;
+		SoundInit.AudioBegin = false;
+		Begin ();
+	}
+
+	/// <summary>Starts building the next scene, after a load.</summary>
+	public static void Begin ()
+	{
 		root = new GameObject ("Scene");
 		root.SetActive (false);
 	}
@@ -42,12 +49,12 @@ static class Scene
 		return Make (name, x, y, size).AddComponent<T> ();
 	}
 
-	/// <summary>The scene's sound player, with one clip.</summary>
+	/// <summary>The scene's sound player, with a pick-up clip and a second one.</summary>
 	public static soundHandLer Sounds ()
 	{
 		soundHandLer s = Make ("SoundHandler").AddComponent<soundHandLer> ();
 		s.gameObject.AddComponent<AudioSource> ();
-		s.sound = new AudioClip[] { new AudioClip ("pick", 1f) };
+		s.sound = new AudioClip[] { new AudioClip ("pick", 1f), new AudioClip ("wash", 1f) };
 		return s;
 	}
 

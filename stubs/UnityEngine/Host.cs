@@ -43,6 +43,7 @@ namespace UnityEngine
 			Application.loadedLevel = 0;
 			Application.loadedLevelName = Application.LevelName (0);
 			Application.openedURL = null;
+			Screen.sleepTimeout = SleepTimeout.SystemSetting;
 			PlayerPrefs.Load (prefsFile);
 		}
 
