@@ -22,6 +22,9 @@ static class Scene
 		AppController.isDialogue = false;
 		AppController.isAdShowing = false;
 		AppController.chartBoostMainMenu = false;
+		AppController.isFloodFIll = AppController.isReadyToPaint = AppController.isMagicStick = false;
+		AppController.allItemsSpawn = new System.Collections.ArrayList ();
+		AppController.paintColorSelected = 0;
 		SoundInit.AudioBegin = false;
 		Begin ();
 	}
@@ -56,6 +59,43 @@ static class Scene
 		s.gameObject.AddComponent<AudioSource> ();
 		s.sound = new AudioClip[] { new AudioClip ("pick", 1f), new AudioClip ("wash", 1f) };
 		return s;
+	}
+
+	/// <summary>The tap bursts 0-7 and the celebration 8, which carries the cheer.</summary>
+	public static ShowParticles Particles ()
+	{
+		ShowParticles particles = Add<ShowParticles> ("Particles");
+		particles.particles = new GameObject[9];
+		for (int i = 0; i < 9; i++)
+			particles.particles [i] = Make ("Burst" + i, 0f, 0f, 0f, particles.gameObject);
+		trigerAnim cheer = particles.particles [8].AddComponent<trigerAnim> ();
+		cheer.gameObject.AddComponent<Animator> ();
+		cheer.position = new System.Collections.Generic.List<Vector3> { new Vector3 (1f, 1f, 0f), new Vector3 (-1f, 2f, 0f) };
+		for (int i = 0; i < 8; i++)
+			particles.particles [i].SetActive (false);
+		return particles;
+	}
+
+	public static Texture2D Texture (int width, int height, Color color)
+	{
+		Texture2D texture = new Texture2D (width, height);
+		for (int y = 0; y < height; y++)
+			for (int x = 0; x < width; x++)
+				texture.SetPixel (x, y, color);
+		return texture;
+	}
+
+	public static Sprite Sprite (Texture2D texture)
+	{
+		return UnityEngine.Sprite.Create (texture, new Rect (0, 0, texture.width, texture.height), new Vector2 (0.5f, 0.5f), 100f);
+	}
+
+	/// <summary>A picture at 100 pixels per unit, with a collider over it.</summary>
+	public static T Picture<T> (string name, Texture2D texture, float x = 0f, float y = 0f) where T : Component, new()
+	{
+		T picture = Add<T> (name, x, y, texture.width / 100f);
+		picture.gameObject.AddComponent<SpriteRenderer> ().sprite = Sprite (texture);
+		return picture;
 	}
 
 	/// <summary>Wakes the scene, then runs its first frame.</summary>
