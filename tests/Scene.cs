@@ -25,6 +25,9 @@ static class Scene
 		AppController.isFloodFIll = AppController.isReadyToPaint = AppController.isMagicStick = false;
 		AppController.allItemsSpawn = new System.Collections.ArrayList ();
 		AppController.paintColorSelected = 0;
+		MudDeActivator.isMud = CheckListController.isCheckListOn = CheckListController.isToyListOn = false;
+		System.Array.Clear (CheckListController.isTaskComplete);
+		SoapFoamDisable.count = branchesAnimDone.count = 0;
 		SoundInit.AudioBegin = false;
 		Begin ();
 	}
@@ -96,6 +99,33 @@ static class Scene
 		T picture = Add<T> (name, x, y, texture.width / 100f);
 		picture.gameObject.AddComponent<SpriteRenderer> ().sprite = Sprite (texture);
 		return picture;
+	}
+
+	/// <summary>Sets the named inspector fields of target to the values, in order, as the scene file does.</summary>
+	public static void Set (object target, string[] fields, params object[] values)
+	{
+		for (int i = 0; i < values.Length; i++)
+			target.GetType ().GetField (fields [i]).SetValue (target, values [i]);
+	}
+
+	/// <summary>Objects with a collider in a row along y, each carrying T, inactive when hidden is set.</summary>
+	public static GameObject[] Row<T> (string name, int count, float y, bool hidden = false) where T : Component, new()
+	{
+		GameObject[] row = new GameObject[count];
+		for (int i = 0; i < count; i++) {
+			row [i] = Make (name + (i + 1), -2.5f + i, y, 0.5f);
+			row [i].AddComponent<T> ();
+			row [i].SetActive (!hidden);
+		}
+		return row;
+	}
+
+	public static string[] Numbered (string prefix, int count)
+	{
+		string[] names = new string[count];
+		for (int i = 0; i < count; i++)
+			names [i] = prefix + (i + 1);
+		return names;
 	}
 
 	/// <summary>Wakes the scene, then runs its first frame.</summary>

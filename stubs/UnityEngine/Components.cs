@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: renderers, sprites, textures, 2D colliders, animator, audio and
 // particles. Nothing is drawn, heard or simulated; each keeps the state that the scripts read.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -133,7 +134,7 @@ namespace UnityEngine
 
 	public static class Physics2D
 	{
-		/// <summary>All enabled colliders on active objects that hold the point, lowest z first.</summary>
+		/// <summary>All enabled colliders on active objects that hold the point, lowest z first, then the oldest.</summary>
 		public static Collider2D[] OverlapPointAll (Vector2 point)
 		{
 			List<Collider2D> hits = new List<Collider2D> ();
@@ -141,8 +142,7 @@ namespace UnityEngine
 				foreach (Component c in g.components)
 					if (c is Collider2D && !c.destroyed && ((Collider2D)c).Holds (point))
 						hits.Add ((Collider2D)c);
-			hits.Sort ((a, b) => a.transform.position.z.CompareTo (b.transform.position.z));
-			return hits.ToArray ();
+			return hits.OrderBy (c => c.transform.position.z).ToArray ();
 		}
 
 		public static Collider2D OverlapPoint (Vector2 point)
