@@ -108,9 +108,11 @@ namespace UnityEngine
 
 		internal virtual Vector2 Size { get { return Vector2.zero; } }
 
-		/// <summary>From its transform: centred on the position plus offset, scaled, with no depth.</summary>
+		/// <summary>From its transform: centred on the position plus offset, scaled, with no depth; empty when the collider is off.</summary>
 		public Bounds bounds {
 			get {
+				if (!enabled || !gameObject.activeInHierarchy)
+					return new Bounds ();
 				Vector3 s = transform.lossyScale;
 				Vector3 p = transform.position;
 				return new Bounds (new Vector3 (p.x + offset.x * s.x, p.y + offset.y * s.y, p.z),
