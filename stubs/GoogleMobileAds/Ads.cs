@@ -90,8 +90,6 @@ namespace GoogleMobileAds.Api
 
 	public class InterstitialAd : Ad
 	{
-		public int shows { get; private set; }
-
 		public InterstitialAd (string adUnitId) : base (adUnitId)
 		{
 		}
@@ -103,10 +101,8 @@ namespace GoogleMobileAds.Api
 
 		public void Show ()
 		{
-			if (!loaded)
-				return;
-			shows++;
-			Open ();
+			if (loaded)
+				Open ();
 		}
 	}
 }

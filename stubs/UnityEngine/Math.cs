@@ -38,10 +38,6 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public Vector3 (float x, float y) : this (x, y, 0f)
-		{
-		}
-
 		public static Vector3 zero { get { return new Vector3 (0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3 (1f, 1f, 1f); } }
 
@@ -93,7 +89,6 @@ namespace UnityEngine
 
 		public static Color white { get { return new Color (1f, 1f, 1f, 1f); } }
 		public static Color black { get { return new Color (0f, 0f, 0f, 1f); } }
-		public static Color clear { get { return new Color (0f, 0f, 0f, 0f); } }
 
 		/// <summary>Equal when approximately equal, as in Unity.</summary>
 		public static bool operator == (Color x, Color y)
@@ -135,7 +130,6 @@ namespace UnityEngine
 			extents = size * 0.5f;
 		}
 
-		public Vector3 size { get { return extents * 2f; } }
 		public Vector3 min { get { return center - extents; } }
 		public Vector3 max { get { return center + extents; } }
 
@@ -148,7 +142,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Abs (float f) { return System.Math.Abs (f); }
-		public static int Abs (int i) { return System.Math.Abs (i); }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0f, 1f); }
@@ -159,12 +152,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		internal static System.Random source = new System.Random ();
-
-		public static void InitState (int seed)
-		{
-			source = new System.Random (seed);
-		}
+		static readonly System.Random source = new System.Random ();
 
 		/// <summary>The upper bound is left out.</summary>
 		public static int Range (int min, int max)

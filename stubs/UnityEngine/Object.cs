@@ -80,11 +80,6 @@ namespace UnityEngine
 			t.rotation = rotation;
 			return copy;
 		}
-
-		public static T Instantiate<T> (T original) where T : Object
-		{
-			return (T)Instantiate ((Object)original);
-		}
 	}
 
 	public sealed class GameObject : Object
@@ -94,10 +89,6 @@ namespace UnityEngine
 		internal bool kept;
 		internal bool asset;
 		public string tag = "Untagged";
-
-		public GameObject () : this ("New Game Object")
-		{
-		}
 
 		public GameObject (string name)
 		{
@@ -389,11 +380,6 @@ namespace UnityEngine
 			Host.invokes.RemoveAll (c => c.target == this && c.method == methodName);
 		}
 
-		public void CancelInvoke ()
-		{
-			Host.invokes.RemoveAll (c => c.target == this);
-		}
-
 		public static void print (object message)
 		{
 			Debug.Log (message);
@@ -407,7 +393,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>World position through the parent chain; translation only.</summary>
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform parent_;
 		internal readonly List<Transform> children = new List<Transform> ();
@@ -451,11 +437,6 @@ namespace UnityEngine
 		public void Translate (Vector3 translation, Space relativeTo = Space.Self)
 		{
 			position = position + translation;
-		}
-
-		public IEnumerator GetEnumerator ()
-		{
-			return children.ToArray ().GetEnumerator ();
 		}
 	}
 }
