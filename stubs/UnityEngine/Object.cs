@@ -178,10 +178,7 @@ namespace UnityEngine
 
 		public T GetComponent<T> ()
 		{
-			foreach (Component c in components)
-				if (c is T && !c.destroyed)
-					return (T)(object)c;
-			return default(T);
+			return (T)(object)GetComponent (typeof(T));
 		}
 
 		public Component GetComponent (Type type)
@@ -192,13 +189,8 @@ namespace UnityEngine
 			return null;
 		}
 
-		public void SendMessage (string methodName)
-		{
-			SendMessage (methodName, null);
-		}
-
 		/// <summary>Calls the method on every behaviour of this object; the host fires animation events this way.</summary>
-		public void SendMessage (string methodName, object value)
+		public void SendMessage (string methodName, object value = null)
 		{
 			foreach (MonoBehaviour b in Behaviours ())
 				b.Message (methodName, value);
