@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Fades the screen to a colour, loads a level, then fades back and removes itself. It lives
-/// across the load, and only one fade runs at a time.
+/// Fades the screen to a colour, drawn over the whole screen each frame, loads a level, then fades
+/// back and removes itself. It lives across the load, and only one fade runs at a time.
 /// </summary>
 public class AutoFade : MonoBehaviour {
 
@@ -40,5 +40,10 @@ public class AutoFade : MonoBehaviour {
 			if (m_Color.a <= 0f)
 				Destroy (gameObject);
 		}
+	}
+
+	void OnGUI () {
+		GUI.color = m_Color;
+		GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), Texture2D.whiteTexture);
 	}
 }

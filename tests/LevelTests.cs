@@ -19,7 +19,7 @@ public class LevelTests
 		Scene.Add<AppController> ("AppController");
 		Scene.Sounds ();
 		GameObject lock1, lock2;
-		Level (1, 3, 2f, out lock1);
+		Level (1, 3, 2f, out lock1).mycolor = new Color (1f, 0.5f, 0f);
 		Level (2, 4, -2f, out lock2);
 		Scene.Load ();
 		Assert.False (lock1.activeSelf);
@@ -33,12 +33,31 @@ public class LevelTests
 
 		Scene.Tap (0f, 2f);
 		Assert.NotNull (GameObject.Find ("AutoFade"));
-		Scene.Wait (0.4f);
+		float alpha = 0f;
+		while (Application.loadedLevel == 0) {
+			Assert.True (Fade ().a > alpha);
+			alpha = Fade ().a;
+			Host.Step (Scene.Frame);
+		}
 		Assert.Equal (3, Application.loadedLevel);
+		Assert.Equal (1f, Fade ().a);
 		Assert.Null (GameObject.Find ("Level1"));
-		Scene.Wait (0.4f);
-		Assert.Null (GameObject.Find ("AutoFade"));
+		for (alpha = 1f; GameObject.Find ("AutoFade"); alpha = Fade ().a) {
+			Host.Step (Scene.Frame);
+			Assert.True (Fade ().a < alpha);
+		}
+		Host.Step (Scene.Frame);
+		Assert.Empty (GUI.drawn);
 		Assert.Empty (Host.Exceptions);
+	}
+
+	/// <summary>The one draw of the frame: over the whole screen, in level 1's colour.</summary>
+	static Color Fade ()
+	{
+		System.Collections.Generic.KeyValuePair<Rect, Color> draw = Assert.Single (GUI.drawn);
+		Assert.Equal (new Rect (0f, 0f, 1080f, 1920f), draw.Key);
+		Assert.Equal (new Color (1f, 0.5f, 0f, draw.Value.a), draw.Value);
+		return draw.Value;
 	}
 }
 

@@ -29,9 +29,14 @@ namespace UnityEngine
 		RGBA32 = 4
 	}
 
-	/// <summary>Keeps real pixels: rows from the bottom, index x + y * width.</summary>
-	public class Texture2D : Object
+	public class Texture : Object
 	{
+	}
+
+	/// <summary>Keeps real pixels: rows from the bottom, index x + y * width.</summary>
+	public class Texture2D : Texture
+	{
+		static Texture2D white;
 		Color[] pixels;
 		public int width { get; private set; }
 		public int height { get; private set; }
@@ -45,6 +50,18 @@ namespace UnityEngine
 
 		public Texture2D (int width, int height, TextureFormat format, bool mipmap) : this (width, height)
 		{
+		}
+
+		/// <summary>A 4 x 4 texture, all white.</summary>
+		public static Texture2D whiteTexture {
+			get {
+				if (white == null) {
+					white = new Texture2D (4, 4);
+					for (int i = 0; i < white.pixels.Length; i++)
+						white.pixels [i] = Color.white;
+				}
+				return white;
+			}
 		}
 
 		public Color[] GetPixels ()

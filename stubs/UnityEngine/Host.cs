@@ -38,6 +38,7 @@ namespace UnityEngine
 			Time.time = 0f;
 			Time.deltaTime = 0f;
 			Input.Reset ();
+			GUI.drawn.Clear ();
 			Camera.current = null;
 			Resources.assets.Clear ();
 			Application.loadedLevel = 0;
@@ -69,6 +70,7 @@ namespace UnityEngine
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
 			Input.Next (back, fingers);
+			GUI.drawn.Clear ();
 			List<MonoBehaviour> live = new List<MonoBehaviour> ();
 			foreach (GameObject g in objects.ToArray ())
 				live.AddRange (g.Behaviours ());
@@ -93,6 +95,9 @@ namespace UnityEngine
 					invokes.Remove (c);
 				c.target.Message (c.method);
 			}
+			foreach (MonoBehaviour b in live)
+				if (Runs (b) && b.started)
+					b.Message ("OnGUI");
 			EndFrame ();
 		}
 
