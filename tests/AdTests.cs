@@ -89,7 +89,7 @@ public class AdTests
 	}
 
 	[Fact]
-	public void AdMobRequestsAtWakeAndFallsBackToMobilecoreWhichBlocksInputUntilEachOutcome ()
+	public void AdMobRequestsAtWakeAndFallsBackToMobilecoreWhichBlocksInputUntilClosedAndReloads ()
 	{
 		Start ("");
 		Scene.Load ();
@@ -107,8 +107,8 @@ public class AdTests
 		Assert.Contains ("OnConfirmation, CallbackEvent.INTERSTITIAL_BACK", Host.Logs);
 
 		admob.ShowInterstitial ();
-		Assert.False (AppController.isDialogue);
-		Assert.Contains ("OnConfirmation, CallbackEvent.INTERSTITIAL_NOT_READY", Host.Logs);
+		Assert.True (AppController.isDialogue);
+		Assert.DoesNotContain ("OnConfirmation, CallbackEvent.INTERSTITIAL_NOT_READY", Host.Logs);
 	}
 
 	[Fact]

@@ -82,13 +82,15 @@ namespace UnityAndroid
 			}
 		}
 
-		/// <summary>Closes a showing interstitial and says so; false when none shows.</summary>
+		/// <summary>Closes a showing interstitial, says so and tells the listener it was dismissed; false when none shows.</summary>
 		public bool OnBackPressed ()
 		{
 			if (!interstitialShowing)
 				return false;
 			interstitialShowing = false;
 			Confirm ("INTERSTITIAL_BACK");
+			if (listener != null)
+				listener.OnAdUnitEvent (Interstitial, "AD_UNIT_DISMISSED", new string[0]);
 			return true;
 		}
 
