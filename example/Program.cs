@@ -22,11 +22,12 @@ public static class Program
 		BuildMenu ();
 		for (int i = 0; i < args.Length; i++) {
 			string said;
+			float x, y;
 			if (args [i] == "back") {
 				said = "back";
 				Host.Step (Frame, true);
-			} else if (args [i] == "tap" && i + 2 < args.Length) {
-				Vector2 p = new Vector2 (float.Parse (args [i + 1]), float.Parse (args [i + 2]));
+			} else if (args [i] == "tap" && i + 2 < args.Length && float.TryParse (args [i + 1], out x) && float.TryParse (args [i + 2], out y)) {
+				Vector2 p = new Vector2 (x, y);
 				said = "tap " + args [i + 1] + " " + args [i + 2];
 				i += 2;
 				Host.Step (Frame, p);
