@@ -39,4 +39,12 @@ public class AppController : MonoBehaviour {
 	{
 		return x / getMWidth (1f);
 	}
+
+	/// <summary>
+	/// Texture pixels across y screen pixels: the inverse of getMHeight.
+	/// </summary>
+	public static float getRHeight(float y)
+	{
+		return y / getMHeight (1f);
+	}
 }

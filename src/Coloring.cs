@@ -65,7 +65,7 @@ public class Coloring : MonoBehaviour {
 		// start point.
 		maskedSpriteTexture.FloodFillArea (
 			Mathf.RoundToInt (AppController.getRWidth (imagePos.x)),
-			Mathf.RoundToInt (AppController.getRWidth (imagePos.y)), colorValue [AppController.paintColorSelected]);
+			Mathf.RoundToInt (AppController.getRHeight (imagePos.y)), colorValue [AppController.paintColorSelected]);
 
 		// Without Apply the new pixels never reach the GPU and the fill is not shown.
 		maskedSpriteTexture.Apply ();

@@ -292,8 +292,8 @@ public class newColoring : MonoBehaviour {
 
 			// Brush box in texture pixels; UL is the lower-left corner, BR the upper-right.
 			Vector2 newTouchPos = new Vector2(touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
-				Vector2 UL = new Vector2(AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2, AppController.getRWidth(newTouchPos.y) - brushTexture.height / 2);
-				Vector2 BR = new Vector2(AppController.getRWidth(newTouchPos.x) + brushTexture.width / 2, AppController.getRWidth(newTouchPos.y) + brushTexture.height / 2);
+				Vector2 UL = new Vector2(AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2, AppController.getRHeight(newTouchPos.y) - brushTexture.height / 2);
+				Vector2 BR = new Vector2(AppController.getRWidth(newTouchPos.x) + brushTexture.width / 2, AppController.getRHeight(newTouchPos.y) + brushTexture.height / 2);
 
 			int UL_X = Mathf.RoundToInt(UL.x);
 			int UL_Y = Mathf.RoundToInt(UL.y);
@@ -351,7 +351,7 @@ public class newColoring : MonoBehaviour {
 			{
 				for (int j = 0; j < brushTexture.height; j++)
 				{
-						Vector2 positionToBeEaten = new Vector2(AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2 + i, AppController.getRWidth(newTouchPos.y) - brushTexture.height / 2 + j);
+						Vector2 positionToBeEaten = new Vector2(AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2 + i, AppController.getRHeight(newTouchPos.y) - brushTexture.height / 2 + j);
 					// Only fully opaque brush pixels that land inside the texture are changed; the
 					// strict > 0 tests also skip row and column 0.
 					if (brushTexture.GetPixel(i, j).a == 1 && positionToBeEaten.x < maskedSpriteTexture.width && positionToBeEaten.x > 0 && positionToBeEaten.y < maskedSpriteTexture.height && positionToBeEaten.y > 0)
@@ -385,7 +385,7 @@ public class newColoring : MonoBehaviour {
 			{
 				for (int j = 0; j < brushTexture.height; j++)
 				{
-					Vector2 positionToBeEaten = new Vector2(AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2 + i, AppController.getRWidth(newTouchPos.y) - brushTexture.height / 2 + j);
+					Vector2 positionToBeEaten = new Vector2(AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2 + i, AppController.getRHeight(newTouchPos.y) - brushTexture.height / 2 + j);
 					if(brushTextureColor[i,j].a == 1 && positionToBeEaten.x < maskedSpriteTexture.width && positionToBeEaten.x > 0 && positionToBeEaten.y < maskedSpriteTexture.height && positionToBeEaten.y > 0)
 					{
 						if (!isMaskColor) {
@@ -405,7 +405,7 @@ public class newColoring : MonoBehaviour {
 			{
 				for (int j = 0; j < brushTexture.height; j++)
 				{
-					Vector2 positionToBeEaten = new Vector2(AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2 + i, AppController.getRWidth(newTouchPos.y) - brushTexture.height / 2 + j);
+					Vector2 positionToBeEaten = new Vector2(AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2 + i, AppController.getRHeight(newTouchPos.y) - brushTexture.height / 2 + j);
 					if (brushTexture.GetPixel(i, j).a == 1 && positionToBeEaten.x < maskedSpriteTexture.width && positionToBeEaten.x > 0 && positionToBeEaten.y < maskedSpriteTexture.height && positionToBeEaten.y > 0)
 					{
 						if (!isMaskColor) {

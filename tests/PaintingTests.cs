@@ -65,6 +65,7 @@ public class FloodFillTests
 		coloring.colorValue = Colours ();
 		AppController.isFloodFIll = true;
 		AppController.paintColorSelected = 5;
+		Camera.main.aspect = 0.75f;
 		Scene.Load ();
 		Assert.Equal (37f, AppController.getRWidth (AppController.getMWidth (37)), 3);
 
@@ -131,6 +132,7 @@ public class BrushTests
 		sheet.brushTexture = Scene.Texture (5, 5, Color.white);
 		sheet.action = action;
 		sheet.workOn = workOn;
+		Camera.main.aspect = 0.75f;
 		return sheet;
 	}
 
