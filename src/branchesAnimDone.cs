@@ -5,7 +5,7 @@ public class branchesAnimDone : MonoBehaviour {
 	public static int count = 0;
 	// Use this for initialization
 	void Start () {
-	
+		branchesAnimDone.count = 0;
 	}
 	
 	// Update is called once per frame

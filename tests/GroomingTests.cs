@@ -162,9 +162,13 @@ public class GroomingTests
 	}
 
 	[Fact]
-	public void BrushingFourBranchesStartsTheBroomWhichTicksTaskFour ()
+	public void BrushingFourBranchesStartsTheBroomWhichTicksTaskFourAfterALeftScene ()
 	{
 		Scene.New ();
+		Scene.Row<branchesAnimDone> ("Branch", 4, 1f);
+		Scene.Load ();
+		Application.LoadLevel (1);
+		Scene.Begin ();
 		brushDrag brush = Tool<brushDrag> ("Brush", 0f, -4f);
 		brush.brush = new Sprite ();
 		brush.mySprite = new Sprite ();
