@@ -51,7 +51,7 @@ public class tweazer : MonoBehaviour {
             if (detected)
             {
                 gameObject.transform.position = new Vector3(Utility.getPositionVector2().x + offset.x, Utility.getPositionVector2().y + offset.y, transform.position.z);
-                if (gameObject.transform.GetComponent<Collider2D>().bounds.Intersects(lice1.GetComponent<Collider2D>().bounds))
+                if (gameObject.transform.GetComponent<Collider2D>().bounds.Intersects(lice1.GetComponent<Collider2D>().bounds) && !l1)
                 {
                     if (AppController.isSound)
                     {
@@ -70,15 +70,15 @@ public class tweazer : MonoBehaviour {
                 // tray; the flag stops it being reparented again.
                 if (tray.transform.GetComponent<Collider2D>().bounds.Intersects(lice1.GetComponent<Collider2D>().bounds) && !l1)
                 {
-                    // Moved under the tray and zeroed so it sits at the tray's origin; the tweezer
-                    // check above can still pull it back out on a later overlap.
+                    // Moved under the tray and zeroed so it sits at the tray's origin; the flag
+                    // keeps the tweezer check above from pulling it back out.
                     lice1.transform.parent = tray.transform;
                     lice1.transform.localPosition = new Vector2(0.0f, 0.0f);
                     tray.GetComponent<Animator>().SetBool("in", false);
                     l1 = true;
                 }
 
-                if (gameObject.transform.GetComponent<Collider2D>().bounds.Intersects(lice2.GetComponent<Collider2D>().bounds))
+                if (gameObject.transform.GetComponent<Collider2D>().bounds.Intersects(lice2.GetComponent<Collider2D>().bounds) && !l2)
                 {
                     if (AppController.isSound)
                     {
@@ -97,7 +97,7 @@ public class tweazer : MonoBehaviour {
                     l2 = true;
                 }
 
-                if (gameObject.transform.GetComponent<Collider2D>().bounds.Intersects(lice3.GetComponent<Collider2D>().bounds))
+                if (gameObject.transform.GetComponent<Collider2D>().bounds.Intersects(lice3.GetComponent<Collider2D>().bounds) && !l3)
                 {
                     if (AppController.isSound)
                     {
@@ -116,7 +116,7 @@ public class tweazer : MonoBehaviour {
                     l3 = true;
                 }
 
-                if (gameObject.transform.GetComponent<Collider2D>().bounds.Intersects(lice4.GetComponent<Collider2D>().bounds))
+                if (gameObject.transform.GetComponent<Collider2D>().bounds.Intersects(lice4.GetComponent<Collider2D>().bounds) && !l4)
                 {
                     if (AppController.isSound)
                     {

@@ -157,6 +157,9 @@ public class GroomingTests
 			Assert.False (lice [i].GetComponent<Animator> ().enabled);
 		}
 		Assert.True (tweazer.l4 && CheckListController.isTaskComplete [1]);
+		Scene.Drag (P (0f, -4f), P (2f, -2f));
+		Assert.Same (tool.tray.transform, lice [0].transform.parent);
+		Assert.False (tool.tray.GetComponent<Animator> ().GetBool ("in"));
 		trayAnim.SendMessage ("LiceFalse");
 		Assert.False (lice [0].activeSelf || lice [3].activeSelf);
 	}
