@@ -127,6 +127,11 @@ public class Duster : MonoBehaviour
 
                 Utility.SoundPollInitCall();
 
+                // A pickup during the return slide ends it, so the slide does not take the duster
+                // from the finger.
+                isTouchEnd = false;
+                timeTaken = 0f;
+
                 // Set last so the drag block below runs in the same frame as the pickup.
                 detected = true;
 

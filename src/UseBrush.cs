@@ -127,6 +127,11 @@ public class UseBrush : MonoBehaviour
 
 
                     mouthExpBrushTeethDog.GetComponent<Collider2D>().enabled = true;
+                    // A pickup during a return slide ends it, so the slide does not take the brush
+                    // from the finger.
+                    isTouchEnd = false;
+                    isBrushEnd = false;
+                    timeTaken = 0f;
                     detected = true;
 
                 }
