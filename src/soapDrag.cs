@@ -101,6 +101,7 @@ public class soapDrag : MonoBehaviour {
             d3 = false;
             d4 = false;
             d5 = false;
+            d6 = false;
         }
     }
 }
