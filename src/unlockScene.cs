@@ -28,6 +28,7 @@ public class unlockScene : MonoBehaviour
 				}
 
 				isSceneComplete = false;
+				count = 0;
 			}
 		}
 
