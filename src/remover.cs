@@ -26,13 +26,13 @@ public class remover : MonoBehaviour {
 			// Clears the colouring page and blank sheet, then destroys every spawned sticker.
 			painting.ResetValue ();
 			whiteSheet.CreateDummySprite ();
-			// The list itself is not cleared, so it keeps references to destroyed objects after
-			// this loop.
+			// The list is cleared after this loop, so it keeps no references to destroyed objects.
 			for (int i=0; i<AppController.allItemsSpawn.Count; i++) {
 			
 				GameObject g = (GameObject)AppController.allItemsSpawn [i];
 				Destroy (g);
 			}
+			AppController.allItemsSpawn.Clear ();
 		
 		}
 	}

@@ -43,6 +43,7 @@ public class setNewPainting : MonoBehaviour {
 				GameObject g = (GameObject)AppController.allItemsSpawn [i];
 				Destroy (g);
 			}
+			AppController.allItemsSpawn.Clear ();
 		}
 	}
 
