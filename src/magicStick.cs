@@ -20,6 +20,7 @@ public class magicStick : MonoBehaviour {
 
 		AppController.isMagicStick = true;
 		// Cycles the paint colour every 1.5 s until isMagicStick is cleared.
+		CancelInvoke ("ColorChanger");
 		InvokeRepeating ("ColorChanger", 0f, 1.5f);
 	}
 
