@@ -52,7 +52,7 @@ public class newscroller : MonoBehaviour {
 				if (transform.position.x <= right ) {
 
 					move 	  = -new Vector3(pos.x  * panSpeed , 0 , 0);
-					chk += move.x;
+					chk += Mathf.Abs (move.x);
 					// The step is clipped so the position never goes outside [left, right].
 					if (transform.position.x + move.x > right ) {
 						move.x =  right - transform.position.x;
