@@ -20,7 +20,7 @@ public class EscapeScript : MonoBehaviour {
 	void Start () {
 		// 0.5625 is a 9:16 portrait aspect.
 		Camera.main.aspect = 0.5625f;
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	// Update is called once per frame

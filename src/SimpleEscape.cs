@@ -9,7 +9,7 @@ public class SimpleEscape : MonoBehaviour {
 	void Awake () {
 		// Forces a 9:16 aspect and keeps the screen awake.
 		Camera.main.aspect = 0.5625f;
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	// Update is called once per frame

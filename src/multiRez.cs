@@ -4,7 +4,7 @@ public class multiRez : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	// Use this for initialization

@@ -319,7 +319,7 @@ public class newColoring : MonoBehaviour {
 			Color[] spriteInfo = new Color[W2 * H2];
 				if(!isColor)
 				{
-					spriteInfo = (Color[])originalSpriteTexture.GetPixels(X, Y, W2, H2);
+					spriteInfo = originalSpriteTexture.GetPixels(X, Y, W2, H2);
 				}
 				else
 				{
@@ -330,11 +330,11 @@ public class newColoring : MonoBehaviour {
 
 				}
 				
-			Color[] maskpixels = (Color[])maskedSpriteTexture.GetPixels(X, Y, W2, H2);	
-				Color[] maskinput = (Color[])brushTexture.GetPixels (X2, Y2, W2, H2);
+			Color[] maskpixels = maskedSpriteTexture.GetPixels(X, Y, W2, H2);	
+				Color[] maskinput = brushTexture.GetPixels (X2, Y2, W2, H2);
 
 
-				Color[] nugpixels = (Color[])nugTexture.GetPixels(X, Y, W2, H2);	
+				Color[] nugpixels = nugTexture.GetPixels(X, Y, W2, H2);	
 
 			// Where the brush is transparent the existing mask pixel is kept, so only the brush
 			// shape is painted.
@@ -357,7 +357,7 @@ public class newColoring : MonoBehaviour {
 					if (brushTexture.GetPixel(i, j).a == 1 && positionToBeEaten.x < maskedSpriteTexture.width && positionToBeEaten.x > 0 && positionToBeEaten.y < maskedSpriteTexture.height && positionToBeEaten.y > 0)
 					{
 						if (!isMaskColor) {
-							colorPixel = maskedSpriteTexture.GetPixel ((int)Mathf.CeilToInt (positionToBeEaten.x), (int)Mathf.CeilToInt (positionToBeEaten.y));
+							colorPixel = maskedSpriteTexture.GetPixel (Mathf.CeilToInt (positionToBeEaten.x), Mathf.CeilToInt (positionToBeEaten.y));
 						} else {
 							colorPixel = maskColor;
 						}
@@ -389,8 +389,8 @@ public class newColoring : MonoBehaviour {
 					if(brushTextureColor[i,j].a == 1 && positionToBeEaten.x < maskedSpriteTexture.width && positionToBeEaten.x > 0 && positionToBeEaten.y < maskedSpriteTexture.height && positionToBeEaten.y > 0)
 					{
 						if (!isMaskColor) {
-							colorPixel = originalSpriteTexture.GetPixel ((int)Mathf.CeilToInt (positionToBeEaten.x), (int)Mathf.CeilToInt (positionToBeEaten.y));
-							maskCOlor = maskedSpriteTexture.GetPixel ((int)Mathf.CeilToInt (positionToBeEaten.x), (int)Mathf.CeilToInt (positionToBeEaten.y));
+							colorPixel = originalSpriteTexture.GetPixel (Mathf.CeilToInt (positionToBeEaten.x), Mathf.CeilToInt (positionToBeEaten.y));
+							maskCOlor = maskedSpriteTexture.GetPixel (Mathf.CeilToInt (positionToBeEaten.x), Mathf.CeilToInt (positionToBeEaten.y));
 						} else {
 							colorPixel = maskColor;
 						}
@@ -409,7 +409,7 @@ public class newColoring : MonoBehaviour {
 					if (brushTexture.GetPixel(i, j).a == 1 && positionToBeEaten.x < maskedSpriteTexture.width && positionToBeEaten.x > 0 && positionToBeEaten.y < maskedSpriteTexture.height && positionToBeEaten.y > 0)
 					{
 						if (!isMaskColor) {
-							colorPixel = maskedSpriteTexture.GetPixel ((int)Mathf.CeilToInt (positionToBeEaten.x), (int)Mathf.CeilToInt (positionToBeEaten.y));
+							colorPixel = maskedSpriteTexture.GetPixel (Mathf.CeilToInt (positionToBeEaten.x), Mathf.CeilToInt (positionToBeEaten.y));
 						} else {
 							colorPixel = maskColor;
 						}
