@@ -16,7 +16,7 @@ public class Anim : MonoBehaviour
     {
         time = 0f;
         transform.position = OnClick.iniPos;
-        transform.localScale = new Vector3(0f, 0f, 0f);
+        transform.localScale = Vector3.zero;
 
     }
 
@@ -32,7 +32,7 @@ public class Anim : MonoBehaviour
         if (time < 2f)
         {
             transform.localPosition = Vector3.Lerp(gameObject.transform.localPosition, wareAble.transform.localPosition, time);
-            transform.localScale = Vector3.Lerp(new Vector3(0f, 0f, 0f), new Vector3(1f, 1f, 1f), time);
+            transform.localScale = Vector3.Lerp(Vector3.zero, Vector3.one, time);
 
         }
         if (time > 1f)

@@ -63,7 +63,7 @@ public class towelDrag : MonoBehaviour {
                 if (SoapFoamDisable.count >= 6)
                 {
                     CheckListController.isTaskComplete[0] = true;
-                    ShowParticles.ClickCall(new Vector3(0.0f, 0.0f, 0.0f));
+                    ShowParticles.ClickCall(Vector3.zero);
                     // The count is reset so the release that ticks the task is the only one that
                     // plays the particles and rewards it.
                     SoapFoamDisable.count = 0;

@@ -61,7 +61,7 @@ public class tweazer : MonoBehaviour {
                     // the lice's position while it follows the catcher.
                     lice1.GetComponent<Animator>().enabled = false;
                     lice1.transform.parent = liceCatcher.transform;
-                    lice1.transform.localPosition = new Vector2(0.0f, 0.0f);
+                    lice1.transform.localPosition = Vector2.zero;
                     // Setting "in" true is the tray's cue while a lice is held; it is set false
                     // again when one lands.
                     tray.GetComponent<Animator>().SetBool("in", true);
@@ -73,7 +73,7 @@ public class tweazer : MonoBehaviour {
                     // Moved under the tray and zeroed so it sits at the tray's origin; the flag
                     // keeps the tweezer check above from pulling it back out.
                     lice1.transform.parent = tray.transform;
-                    lice1.transform.localPosition = new Vector2(0.0f, 0.0f);
+                    lice1.transform.localPosition = Vector2.zero;
                     tray.GetComponent<Animator>().SetBool("in", false);
                     l1 = true;
                 }
@@ -86,13 +86,13 @@ public class tweazer : MonoBehaviour {
                     }
                     lice2.GetComponent<Animator>().enabled = false;
                     lice2.transform.parent = liceCatcher.transform;
-                    lice2.transform.localPosition = new Vector2(0.0f, 0.0f);
+                    lice2.transform.localPosition = Vector2.zero;
                     tray.GetComponent<Animator>().SetBool("in", true);
                 }
                 if (tray.transform.GetComponent<Collider2D>().bounds.Intersects(lice2.GetComponent<Collider2D>().bounds) && !l2)
                 {
                     lice2.transform.parent = tray.transform;
-                    lice2.transform.localPosition = new Vector2(0.0f, 0.0f);
+                    lice2.transform.localPosition = Vector2.zero;
                     tray.GetComponent<Animator>().SetBool("in", false);
                     l2 = true;
                 }
@@ -105,13 +105,13 @@ public class tweazer : MonoBehaviour {
                     }
                     lice3.GetComponent<Animator>().enabled = false;
                     lice3.transform.parent = liceCatcher.transform;
-                    lice3.transform.localPosition = new Vector2(0.0f, 0.0f);
+                    lice3.transform.localPosition = Vector2.zero;
                     tray.GetComponent<Animator>().SetBool("in", true);
                 }
                 if (tray.transform.GetComponent<Collider2D>().bounds.Intersects(lice3.GetComponent<Collider2D>().bounds) && !l3)
                 {
                     lice3.transform.parent = tray.transform;
-                    lice3.transform.localPosition = new Vector2(0.0f, 0.0f);
+                    lice3.transform.localPosition = Vector2.zero;
                     tray.GetComponent<Animator>().SetBool("in", false);
                     l3 = true;
                 }
@@ -124,13 +124,13 @@ public class tweazer : MonoBehaviour {
                     }
                     lice4.GetComponent<Animator>().enabled = false;
                     lice4.transform.parent = liceCatcher.transform;
-                    lice4.transform.localPosition = new Vector2(0.0f, 0.0f);
+                    lice4.transform.localPosition = Vector2.zero;
                     tray.GetComponent<Animator>().SetBool("in", true);
                 }
                 if (tray.transform.GetComponent<Collider2D>().bounds.Intersects(lice4.GetComponent<Collider2D>().bounds) && !l4)
                 {
                     lice4.transform.parent = tray.transform;
-                    lice4.transform.localPosition = new Vector2(0.0f, 0.0f);
+                    lice4.transform.localPosition = Vector2.zero;
                     tray.GetComponent<Animator>().SetBool("in", false);
                     l4 = true;
                 }
