@@ -18,11 +18,10 @@ public class Coloring : MonoBehaviour {
 	void Start () {
 		CreateSprite ();
 		Vector3 pos = Camera.main.WorldToScreenPoint (transform.localPosition);
-		Vector2 position = new Vector2 (pos.x, pos.y);
 		// Bottom-left corner of the sprite in screen pixels, from its centre minus half of
 		// getMWidth and getMHeight of the texture size. For example, a centre of (540, 960) with
 		// results of 400 and 600 gives (340, 660).
-		rectPositionMin = new Vector2 (position.x - AppController.getMWidth (maskedSpriteTexture.width) / 2, position.y - AppController.getMHeight (maskedSpriteTexture.height) / 2);
+		rectPositionMin = new Vector2 (pos.x - AppController.getMWidth (maskedSpriteTexture.width) / 2, pos.y - AppController.getMHeight (maskedSpriteTexture.height) / 2);
 	}
 	
 	// Update is called once per frame

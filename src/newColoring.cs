@@ -88,10 +88,9 @@ public class newColoring : MonoBehaviour {
 
 		//for rect region calculation
 		Vector3 v3ScreenPos =Camera.main.WorldToScreenPoint(transform.localPosition);
-		Vector2 positionOfTransform = new Vector2(v3ScreenPos.x, v3ScreenPos.y);
 		// Screen-space lower-left corner of the sprite, taken from its centre minus half its
 		// scaled size; touch positions are later measured from here.
-		rectPositionMin = new Vector2(positionOfTransform.x - (AppController.getMWidth(maskedSpriteTexture.width)) / 2, positionOfTransform.y - (AppController.getMHeight(maskedSpriteTexture.height)) / 2);
+		rectPositionMin = new Vector2(v3ScreenPos.x - (AppController.getMWidth(maskedSpriteTexture.width)) / 2, v3ScreenPos.y - (AppController.getMHeight(maskedSpriteTexture.height)) / 2);
 
 
 
@@ -290,10 +289,9 @@ public class newColoring : MonoBehaviour {
 
 
 
-			// Brush box in texture pixels; UL is the lower-left corner, BR the upper-right.
+			// Brush box in texture pixels; UL is the lower-left corner, BR_X and BR_Y the upper-right.
 			Vector2 newTouchPos = new Vector2(touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
 				Vector2 UL = new Vector2(AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2, AppController.getRHeight(newTouchPos.y) - brushTexture.height / 2);
-				Vector2 BR = new Vector2(AppController.getRWidth(newTouchPos.x) + brushTexture.width / 2, AppController.getRHeight(newTouchPos.y) + brushTexture.height / 2);
 
 			int UL_X = Mathf.RoundToInt(UL.x);
 			int UL_Y = Mathf.RoundToInt(UL.y);
@@ -334,7 +332,6 @@ public class newColoring : MonoBehaviour {
 				Color[] maskinput = brushTexture.GetPixels (X2, Y2, W2, H2);
 
 
-				Color[] nugpixels = nugTexture.GetPixels(X, Y, W2, H2);	
 
 			// Where the brush is transparent the existing mask pixel is kept, so only the brush
 			// shape is painted.
