@@ -20,7 +20,7 @@ public class Duster : MonoBehaviour
     /// One alpha per dust slot, starting fully opaque; each slot drops by Time.deltaTime per frame
     /// of contact, so a dust clears after about one second of overlap.
     /// </summary>
-    float[] value = { 1f, 1f, 1f, 1f, 1f, 1f };//alpha colour value of all dust
+    float[] dustAlpha = { 1f, 1f, 1f, 1f, 1f, 1f };//alpha colour value of all dust
 
     public float speed = 0.1f;//the speed at which duster return to initial position
 
@@ -161,15 +161,15 @@ public class Duster : MonoBehaviour
                     onTractorDustIndecator[0].SetActive(false);
                     // Alpha is applied before the decrement, so the last visible frame shows a
                     // value of 0 or just above it before the object is switched off.
-                    if (value[0] >= 0)//test coloour value
+                    if (dustAlpha[0] >= 0)//test coloour value
                     {
-                        onTractorDust[0].GetComponent<SpriteRenderer>().color = new Color(onTractorDust[0].GetComponent<SpriteRenderer>().color.r, onTractorDust[0].GetComponent<SpriteRenderer>().color.g, onTractorDust[0].GetComponent<SpriteRenderer>().color.b, value[0]);
+                        onTractorDust[0].GetComponent<SpriteRenderer>().color = new Color(onTractorDust[0].GetComponent<SpriteRenderer>().color.r, onTractorDust[0].GetComponent<SpriteRenderer>().color.g, onTractorDust[0].GetComponent<SpriteRenderer>().color.b, dustAlpha[0]);
                     }
 
-                    value[0] -= Time.deltaTime;//decrease the color
+                    dustAlpha[0] -= Time.deltaTime;//decrease the color
                     // Worked example: at 60 fps each frame removes about 0.0167, so 1.0 drops
                     // below zero after about 60 frames of contact.
-                    if (value[0] < 0)//if is dust clear it
+                    if (dustAlpha[0] < 0)//if is dust clear it
                     {
                         isDustClear[0] = true;
 
@@ -189,13 +189,13 @@ public class Duster : MonoBehaviour
 
                     }
                     onTractorDustIndecator[1].SetActive(false);
-                    if (value[1] >= 0)
+                    if (dustAlpha[1] >= 0)
                     {
-                        onTractorDust[1].GetComponent<SpriteRenderer>().color = new Color(onTractorDust[1].GetComponent<SpriteRenderer>().color.r, onTractorDust[1].GetComponent<SpriteRenderer>().color.g, onTractorDust[1].GetComponent<SpriteRenderer>().color.b, value[1]);
+                        onTractorDust[1].GetComponent<SpriteRenderer>().color = new Color(onTractorDust[1].GetComponent<SpriteRenderer>().color.r, onTractorDust[1].GetComponent<SpriteRenderer>().color.g, onTractorDust[1].GetComponent<SpriteRenderer>().color.b, dustAlpha[1]);
                     }
 
-                    value[1] -= Time.deltaTime;
-                    if (value[1] < 0)
+                    dustAlpha[1] -= Time.deltaTime;
+                    if (dustAlpha[1] < 0)
                     {
                         isDustClear[1] = true;
 
@@ -214,13 +214,13 @@ public class Duster : MonoBehaviour
 
                     }
                     onTractorDustIndecator[2].SetActive(false);
-                    if (value[2] >= 0)
+                    if (dustAlpha[2] >= 0)
                     {
-                        onTractorDust[2].GetComponent<SpriteRenderer>().color = new Color(onTractorDust[2].GetComponent<SpriteRenderer>().color.r, onTractorDust[2].GetComponent<SpriteRenderer>().color.g, onTractorDust[2].GetComponent<SpriteRenderer>().color.b, value[2]);
+                        onTractorDust[2].GetComponent<SpriteRenderer>().color = new Color(onTractorDust[2].GetComponent<SpriteRenderer>().color.r, onTractorDust[2].GetComponent<SpriteRenderer>().color.g, onTractorDust[2].GetComponent<SpriteRenderer>().color.b, dustAlpha[2]);
                     }
 
-                    value[2] -= Time.deltaTime;
-                    if (value[2] < 0)
+                    dustAlpha[2] -= Time.deltaTime;
+                    if (dustAlpha[2] < 0)
                     {
                         isDustClear[2] = true;
 
@@ -240,13 +240,13 @@ public class Duster : MonoBehaviour
 
                     }
                     onTractorDustIndecator[3].SetActive(false);
-                    if (value[3] >= 0)
+                    if (dustAlpha[3] >= 0)
                     {
-                        onTractorDust[3].GetComponent<SpriteRenderer>().color = new Color(onTractorDust[3].GetComponent<SpriteRenderer>().color.r, onTractorDust[3].GetComponent<SpriteRenderer>().color.g, onTractorDust[3].GetComponent<SpriteRenderer>().color.b, value[3]);
+                        onTractorDust[3].GetComponent<SpriteRenderer>().color = new Color(onTractorDust[3].GetComponent<SpriteRenderer>().color.r, onTractorDust[3].GetComponent<SpriteRenderer>().color.g, onTractorDust[3].GetComponent<SpriteRenderer>().color.b, dustAlpha[3]);
                     }
 
-                    value[3] -= Time.deltaTime;
-                    if (value[3] < 0)
+                    dustAlpha[3] -= Time.deltaTime;
+                    if (dustAlpha[3] < 0)
                     {
                         isDustClear[3] = true;
                         onTractorDust[3].SetActive(false);
@@ -263,13 +263,13 @@ public class Duster : MonoBehaviour
 
                     }
                     onTractorDustIndecator[4].SetActive(false);
-                    if (value[4] >= 0)
+                    if (dustAlpha[4] >= 0)
                     {
-                        onTractorDust[4].GetComponent<SpriteRenderer>().color = new Color(onTractorDust[4].GetComponent<SpriteRenderer>().color.r, onTractorDust[4].GetComponent<SpriteRenderer>().color.g, onTractorDust[4].GetComponent<SpriteRenderer>().color.b, value[4]);
+                        onTractorDust[4].GetComponent<SpriteRenderer>().color = new Color(onTractorDust[4].GetComponent<SpriteRenderer>().color.r, onTractorDust[4].GetComponent<SpriteRenderer>().color.g, onTractorDust[4].GetComponent<SpriteRenderer>().color.b, dustAlpha[4]);
                     }
 
-                    value[4] -= Time.deltaTime;
-                    if (value[4] < 0)
+                    dustAlpha[4] -= Time.deltaTime;
+                    if (dustAlpha[4] < 0)
                     {
                         isDustClear[4] = true;
                         onTractorDust[4].SetActive(false);
@@ -286,13 +286,13 @@ public class Duster : MonoBehaviour
 
                     }
                     onTractorDustIndecator[5].SetActive(false);
-                    if (value[5] >= 0)
+                    if (dustAlpha[5] >= 0)
                     {
-                        onTractorDust[5].GetComponent<SpriteRenderer>().color = new Color(onTractorDust[5].GetComponent<SpriteRenderer>().color.r, onTractorDust[5].GetComponent<SpriteRenderer>().color.g, onTractorDust[5].GetComponent<SpriteRenderer>().color.b, value[5]);
+                        onTractorDust[5].GetComponent<SpriteRenderer>().color = new Color(onTractorDust[5].GetComponent<SpriteRenderer>().color.r, onTractorDust[5].GetComponent<SpriteRenderer>().color.g, onTractorDust[5].GetComponent<SpriteRenderer>().color.b, dustAlpha[5]);
                     }
 
-                    value[5] -= Time.deltaTime;
-                    if (value[5] < 0)
+                    dustAlpha[5] -= Time.deltaTime;
+                    if (dustAlpha[5] < 0)
                     {
                         isDustClear[5] = true;
                         onTractorDust[5].SetActive(false);

@@ -14,8 +14,8 @@ public class clotheDrag : MonoBehaviour {
 	public GameObject hint2;
 	private Animator basketAnim;
 	private bool insidebasket = false;
-	private float value = 0;
-	private float value2 = 0;
+	private float shrinkTime = 0;
+	private float growTime = 0;
 	private bool isTuochOn = false;
 	private bool isTuochOff = false;
 	void Awake()
@@ -84,13 +84,13 @@ public class clotheDrag : MonoBehaviour {
 		// frames the factor resets and the shrink stops.
 		if (isTuochOn) {
 			
-			if (value <= 1f) {
-				gameObject.transform.localScale = Vector3.Lerp (gameObject.transform.localScale, new Vector3 (0.5f, 0.5f, 0), value);
+			if (shrinkTime <= 1f) {
+				gameObject.transform.localScale = Vector3.Lerp (gameObject.transform.localScale, new Vector3 (0.5f, 0.5f, 0), shrinkTime);
 			}
-			value += 0.05f;
-			if (value > 1) {
-				value = 0;
-				gameObject.transform.localScale = Vector3.Lerp (gameObject.transform.localScale, new Vector3 (0.5f, 0.5f, 0), value);
+			shrinkTime += 0.05f;
+			if (shrinkTime > 1) {
+				shrinkTime = 0;
+				gameObject.transform.localScale = Vector3.Lerp (gameObject.transform.localScale, new Vector3 (0.5f, 0.5f, 0), shrinkTime);
 				isTuochOn = false;
 			}
 			
@@ -98,13 +98,13 @@ public class clotheDrag : MonoBehaviour {
 		// Grows back toward full size at the same 0.05 per frame rate after release.
 		if (isTuochOff) {
 			
-			if (value2 <= 1f) {
-				gameObject.transform.localScale = Vector3.Lerp (gameObject.transform.localScale, new Vector3 (1f, 1f, 0), value2);
+			if (growTime <= 1f) {
+				gameObject.transform.localScale = Vector3.Lerp (gameObject.transform.localScale, new Vector3 (1f, 1f, 0), growTime);
 			}
-			value2 += 0.05f;
-			if (value2 > 1) {
-				value2 = 0;
-				gameObject.transform.localScale = Vector3.Lerp (gameObject.transform.localScale, new Vector3 (1f, 1f, 0), value2);
+			growTime += 0.05f;
+			if (growTime > 1) {
+				growTime = 0;
+				gameObject.transform.localScale = Vector3.Lerp (gameObject.transform.localScale, new Vector3 (1f, 1f, 0), growTime);
 				isTuochOff = false;
 			}
 			

@@ -14,7 +14,7 @@ public class colorBtn : MonoBehaviour
 	public Texture2D smallBrush;
 	public newColoring painting;
 	public GameObject paintbook;
-	bool chk;
+	bool isFirstTapDone;
 	
 	void Awake()
 	{
@@ -46,9 +46,9 @@ public class colorBtn : MonoBehaviour
 			ownScroller.SetActive (true);
 			GetComponent<SpriteRenderer>().sprite = onSprite;
 			// The flag makes the first tap only switch on flood fill without changing the brush.
-			if (!chk) {
+			if (!isFirstTapDone) {
 				AppController.isFloodFIll = true;
-				chk = true;
+				isFirstTapDone = true;
 			} else if (transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite == paintSprite) {
 				AppController.isFloodFIll = false;
 				AppController.isReadyToPaint = true;
@@ -60,7 +60,7 @@ public class colorBtn : MonoBehaviour
 			} else if (transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite == smallSprite) {
 				AppController.isReadyToPaint = false;
 				AppController.isFloodFIll = true;
-				chk=false;
+				isFirstTapDone=false;
 				transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite = paintSprite;
 			}
 

@@ -39,13 +39,13 @@ public class newColoring : MonoBehaviour {
 	private Texture2D maskedSpriteTexture;
 
 	private Color colorPixel;
-	private Color maskCOlor;
+	private Color maskPixel;
 	private Color color = new Color (0, 0, 0, 0);
 	private Vector2 rectPositionMin;
 	private Vector2 touchPos;
 	private Color spritecolor;
 	private float newAlphaVelue;
-	private Texture2D nugTexture;
+	private Texture2D spriteTexture;
 	public bool isColor;
 	public Color[] colorValue;
 
@@ -66,7 +66,7 @@ public class newColoring : MonoBehaviour {
 	{
 
 		originalSpriteTexture = GetComponent<SpriteRenderer> ().sprite.texture;
-		nugTexture = GetComponent<SpriteRenderer> ().sprite.texture;
+		spriteTexture = GetComponent<SpriteRenderer> ().sprite.texture;
 		// GetPixels returns rows bottom-up, so index z * width + i is column i of row z; a 4x2
 		// brush puts (1,1) at index 5.
 		brushTextureColor1D = brushTexture.GetPixels();
@@ -387,7 +387,7 @@ public class newColoring : MonoBehaviour {
 					{
 						if (!isMaskColor) {
 							colorPixel = originalSpriteTexture.GetPixel (Mathf.CeilToInt (positionToBeEaten.x), Mathf.CeilToInt (positionToBeEaten.y));
-							maskCOlor = maskedSpriteTexture.GetPixel (Mathf.CeilToInt (positionToBeEaten.x), Mathf.CeilToInt (positionToBeEaten.y));
+							maskPixel = maskedSpriteTexture.GetPixel (Mathf.CeilToInt (positionToBeEaten.x), Mathf.CeilToInt (positionToBeEaten.y));
 						} else {
 							colorPixel = maskColor;
 						}
@@ -432,8 +432,8 @@ public class newColoring : MonoBehaviour {
 	/// </summary>
 	public void changeTexture()
 	{
-		nugTexture = GetComponent<SpriteRenderer> ().sprite.texture;
-		Debug.Log (nugTexture.name);
+		spriteTexture = GetComponent<SpriteRenderer> ().sprite.texture;
+		Debug.Log (spriteTexture.name);
 	originalSpriteTexture = GetComponent<SpriteRenderer> ().sprite.texture;
 
 

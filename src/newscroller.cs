@@ -15,7 +15,7 @@ public class newscroller : MonoBehaviour {
 	private bool isPanning;
 
 	public float incrementValue;
-	private float chk;
+	private float draggedDistance;
 
 
 	public void  changeAxis()
@@ -36,9 +36,9 @@ public class newscroller : MonoBehaviour {
 
 		if (!Utility.isTouched ()) {
 			isPanning = false;
-			// chk adds up the movement of one drag; panning stops once it reaches incrementValue
-			// and resets on release.
-			chk = 0;
+			// draggedDistance adds up the movement of one drag; panning stops once it reaches
+			// incrementValue, and it resets on release.
+			draggedDistance = 0;
 		}
 
 		if (isPanning) {
@@ -52,7 +52,7 @@ public class newscroller : MonoBehaviour {
 				if (transform.position.x <= right ) {
 
 					move 	  = -new Vector3(pos.x  * panSpeed , 0 , 0);
-					chk += Mathf.Abs (move.x);
+					draggedDistance += Mathf.Abs (move.x);
 					// The step is clipped so the position never goes outside [left, right].
 					if (transform.position.x + move.x > right ) {
 						move.x =  right - transform.position.x;
@@ -61,8 +61,8 @@ public class newscroller : MonoBehaviour {
 						move.x = left- transform.position.x;
 					}
 
-					if (chk < incrementValue) {
-						Debug.Log (chk);
+					if (draggedDistance < incrementValue) {
+						Debug.Log (draggedDistance);
 						transform.Translate (move, Space.World);
 
 						Debug.Log ("yo problem solved");

@@ -43,16 +43,16 @@ public class unlockScene : MonoBehaviour
 	}
 	public void UpdateStatus(int indexNumber)
 	{
-		bool chk = true;
+		bool allDone = true;
 		// Throws when indexNumber falls outside IsWorkDone.
 		IsWorkDone [indexNumber] = true;
 		for (int x = 0; x < IsWorkDone.Length; x++) {
 			if (IsWorkDone [x] == false) {
-				chk = false;
+				allDone = false;
 			} 
 
 		}
-		isSceneComplete = chk;
+		isSceneComplete = allDone;
 		}
 
 }
