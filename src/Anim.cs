@@ -42,7 +42,7 @@ public class Anim : MonoBehaviour
         if (time > 2f)
         {
             // Lets OnClick accept the next item only after the animation has finished.
-            OnClick.test = true;
+            OnClick.isAnimDone = true;
             wareAble.GetComponent<SpriteRenderer>().sprite = gameObject.GetComponent<SpriteRenderer>().sprite;
             transform.localPosition = new Vector3(-3f, -15f, 0f);
             wareAble.SetActive(true);

@@ -8,12 +8,13 @@ public class EscapeScript : MonoBehaviour {
 	public int nextLevel = 1;
 	public bool isBackAllow = true;
 
-	public static bool isRatus = false;
+	public static bool isBackDialogOpen = false;
 
 	void OnEnable()
 	{
-		// isRatus is static, so it is reset here to make the first back press open a dialog.
-		isRatus = false;
+		// isBackDialogOpen is static, so it is reset here to make the first back press open a
+		// dialog.
+		isBackDialogOpen = false;
 	}
 
 	// Use this for initialization
@@ -34,27 +35,27 @@ public class EscapeScript : MonoBehaviour {
 				
 				// An unset RateUs reads 0, so the rate dialog is shown until it is set.
 				if (PlayerPrefs.GetInt ("RateUs") == 0) {
-					if (isRatus == false) {
+					if (isBackDialogOpen == false) {
 						if (rateUs) {
 							rateUs.SetActive (true);
-							isRatus = true;
+							isBackDialogOpen = true;
 						}
 					} else {
 						if (rateUs) {
 							rateUs.SetActive (false);
-							isRatus = false;
+							isBackDialogOpen = false;
 						}
 					}
 				} else {
-					if (isRatus == false) {
+					if (isBackDialogOpen == false) {
 						if (quitDialog) {
 							quitDialog.SetActive (true);
-							isRatus = true;
+							isBackDialogOpen = true;
 						}
 					} else {
 						if (quitDialog) {
 							quitDialog.SetActive (false);
-							isRatus = false;
+							isBackDialogOpen = false;
 						}
 					}
 				}

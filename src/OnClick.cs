@@ -11,7 +11,7 @@ public class OnClick : MonoBehaviour {
     public string path1;
     public string path2;
 
-    public static bool test = true;
+    public static bool isAnimDone = true;
     
     public bool check;
     public GameObject objectAnim;
@@ -49,25 +49,25 @@ public class OnClick : MonoBehaviour {
 
 
         iniPos = Utility.getPositionVector2();
-        Debug.Log(test);
+        Debug.Log(isAnimDone);
         ShowParticles.ClickCall(iniPos);
-        // test is false while an animation runs, so taps in that time are ignored.
-        if (test == true )
+        // isAnimDone is false while an animation runs, so taps in that time are ignored.
+        if (isAnimDone == true )
         {
             AnimObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path1 + " (" + gameObject.name + ")");
             // Tapping the same item again hides it instead of replaying the animation.
-            if (AnimObject.GetComponent<SpriteRenderer>().sprite != damiSprite)
+            if (AnimObject.GetComponent<SpriteRenderer>().sprite != wornSprite)
             {
                 AnimObject.SetActive(true);
-                damiSprite = AnimObject.GetComponent<SpriteRenderer>().sprite;  
-                test = false;
+                wornSprite = AnimObject.GetComponent<SpriteRenderer>().sprite;  
+                isAnimDone = false;
             }
             else
             {
                 AnimObject.SetActive(false);
                 otherObject.SetActive(false);
-                test = true;
-                damiSprite = null;
+                isAnimDone = true;
+                wornSprite = null;
             }
         }
     } 
@@ -91,7 +91,7 @@ public class OnClick : MonoBehaviour {
     public GameObject AnimObject;
     public GameObject otherObject;
 
-    public static Sprite damiSprite;
+    public static Sprite wornSprite;
 
 
 }

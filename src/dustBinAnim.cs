@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class dustBinAnim : MonoBehaviour {
 	private GameObject garbag;
-	public static bool b1,b2;
+	public static bool isChildHidden,isLastChildHidden;
 	void Awake()
 	{
 
@@ -10,8 +10,8 @@ public class dustBinAnim : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		dustBinAnim.b1 = false;
-		dustBinAnim.b2 = false;
+		dustBinAnim.isChildHidden = false;
+		dustBinAnim.isLastChildHidden = false;
 		gameObject.GetComponent<Animator>().SetBool("movIn",true);
 	}
 	
@@ -19,10 +19,10 @@ public class dustBinAnim : MonoBehaviour {
 	void Update () {
 		// When both child pieces have been hidden, the checklist is closed and the flags are
 		// cleared.
-		if (dustBinAnim.b1 && dustBinAnim.b2) {
+		if (dustBinAnim.isChildHidden && dustBinAnim.isLastChildHidden) {
 			CheckListController.isCheckListOn = false;
-			dustBinAnim.b1 = false;
-			dustBinAnim.b2 =false;
+			dustBinAnim.isChildHidden = false;
+			dustBinAnim.isLastChildHidden =false;
 		}
 	}
 
@@ -47,14 +47,14 @@ public class dustBinAnim : MonoBehaviour {
 	void DestroyChild() {
 		if (transform.childCount > 0 ) {
 			gameObject.transform.GetChild(2).gameObject.SetActive(false);
-			b1 = true;
+			isChildHidden = true;
 		
 		}
 	}
 	void DestroylastChild() {
 		if (transform.childCount > 0 ) {
 		gameObject.transform.GetChild(3).gameObject.SetActive(false);
-			b2 = true;
+			isLastChildHidden = true;
 		}
 	}
 }

@@ -37,8 +37,8 @@ public class DressUpTests
 		item.path1 = "Hats/hat";
 		item.AnimObject = grow.gameObject;
 		item.otherObject = wearable;
-		OnClick.test = true;
-		OnClick.damiSprite = null;
+		OnClick.isAnimDone = true;
+		OnClick.wornSprite = null;
 		Scene.Load ();
 
 		category.Button ();
